@@ -1,0 +1,7 @@
+// Stand-in for Unity's engine (plain, written for this project): an asset known by its name.
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+	}
+}
