@@ -76,6 +76,7 @@ public class AnimalHit : MonoBehaviour
 				// second.
 				GameObject blood_Bloat = (GameObject)Instantiate(redBlood, new Vector3(animal.transform.position.x,animal.transform.position.y+3,animal.transform.position.z) , animal.transform.rotation);
 				Destroy(blood_Bloat, 1.0f);		
+				scoreTime.SendMessage("setScore", StaticVariables.score_increment);
 				
 				
 				

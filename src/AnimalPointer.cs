@@ -64,11 +64,11 @@ public class AnimalPointer : MonoBehaviour
 				screenPos -= screenMiddle;
 				
 				float angle = Mathf.Atan2(screenPos.y, screenPos.x);
-				// Rotating by 90 degrees swaps roles, so below sin gives x and cos gives y.
+				// Rotating by 90 degrees swaps roles, so below the negated sin gives x and cos gives y.
 				angle -= 90 * Mathf.Deg2Rad;
 				
 				float cos = Mathf.Cos(angle);
-				float sin = Mathf.Sin(angle);
+				float sin = -Mathf.Sin(angle);
 				
 				screenPos = screenMiddle + new Vector3(sin * 150, cos * 150, 0);
 				

@@ -38,9 +38,8 @@ public class GamePlayTapBehaviour : MonoBehaviour {
 	void Start () {
 		MSState = GameObject.Find("HUDCamera").GetComponent<MusicSoundState>();
 
-		// inGameHomeButton gets no handler here, so homeButtonClickFunction is not reached through
-		// these subscriptions.
 		pauseButton.GetComponent<DialogButton>().TouchDown_Click_Event+=pauseButtonFunction;
+		inGameHomeButton.GetComponent<DialogButton>().TouchDown_Click_Event+=homeButtonClickFunction;
 		completeHomeButton.GetComponent<DialogButton>().TouchDown_Click_Event+=playButtonFunction;
 		completeNextButton.GetComponent<DialogButton>().TouchDown_Click_Event+=NextButtonFunction;
 		overHomeButton.GetComponent<DialogButton>().TouchDown_Click_Event+=playButtonFunction;
@@ -164,6 +163,8 @@ public class GamePlayTapBehaviour : MonoBehaviour {
 		pausePopup.SetActive (false);
 		bg.SetActive (false);
 		controls.SetActive (true);
+		howlButton.SetActive (true);
+		inGameHomeButton.SetActive (true);
 		pauseButton.SetActive (true);
 		scoreTime.SendMessage("setStopTime",false);
 	}
