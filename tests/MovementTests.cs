@@ -1,0 +1,146 @@
+using UnityEngine;
+using Xunit;
+
+public class MovementTests
+{
+	static Transform Fox { get { return Play.Find("Fox").transform; } }
+
+	/// <summary>Presses the joystick, pushes it by (dx, dy) pixels and holds it.</summary>
+	static void Hold(float dx, float dy, float seconds)
+	{
+		Vector2 at = Play.At("Joystick");
+		EngineHost.PointerDown(at);
+		EngineHost.Frame();
+		EngineHost.PointerMove(new Vector2(at.x + dx, at.y + dy));
+		EngineHost.Run(seconds);
+	}
+
+	static void LetGo()
+	{
+		EngineHost.PointerUp();
+		EngineHost.Run(2 / 60f);
+	}
+
+	[Fact]
+	public void TheDesktopJoystickRunsTheFoxForwardAndLettingGoRecentresItAndIdles()
+	{
+		Play.Start("L1");
+		Transform stick = Play.Find("Joystick").transform;
+		Hold(0, 60, 1);
+		Assert.Equal(0.2f, stick.position.y, 3);
+		Assert.Equal("run", Play.Clip("Fox"));
+		Assert.InRange(Fox.position.z, 5.9f, 6.3f);
+		LetGo();
+		Assert.Equal(0.15f, stick.position.y, 3);
+		Assert.StartsWith("idle", Play.Clip("Fox"));
+	}
+
+	[Fact]
+	public void ASmallPushWalksAFullOneRunsAndASidewaysOneTurns()
+	{
+		Play.Start("L1");
+		Hold(0, 20, 0.5f);
+		Assert.Equal("walk", Play.Clip("Fox"));
+		Assert.InRange(Fox.position.z, -9.1f, -8.7f);
+		LetGo();
+		Hold(0, 60, 0.5f);
+		Assert.Equal("run", Play.Clip("Fox"));
+		Assert.InRange(Fox.position.z, -0.1f, 0.5f);
+		LetGo();
+		Hold(40, 0, 0.5f);
+		Assert.InRange(Fox.forward.x, 0.3f, 0.7f);
+		LetGo();
+	}
+
+	[Fact]
+	public void HeldBelowTheCentreAndJustRightOfItTheFoxBacksAwayMirrored()
+	{
+		Play.Start("L1");
+		Hold(25, -25, 0.5f);
+		Assert.True(Fox.localScale.z < 0);
+		Assert.True(Fox.position.z < -17);
+		LetGo();
+	}
+
+	[Fact]
+	public void OnAndroidTheDesktopJoystickFollowsItsTouchUntilThatFingerLifts()
+	{
+		Play.Start("L1");
+		Application.platform = RuntimePlatform.Android;
+		Hold(0, 30, 0.5f);
+		Assert.True(Fox.position.z > -9);
+		LetGo();
+		Assert.Equal(0.15f, Play.Find("Joystick").transform.position.y, 3);
+	}
+
+	[Fact]
+	public void TheTouchJoystickMovesTheFoxButNotWhileTheGameIsPaused()
+	{
+		Play.Start("L1", true);
+		Assert.NotNull(Play.Find("Joystick").GetComponent<PlayerJoyStick>());
+		Hold(0, 60, 1);
+		Assert.Equal("run", Play.Clip("Fox"));
+		Assert.InRange(Fox.position.z, 5.9f, 6.3f);
+		LetGo();
+		Assert.Equal(0.15f, Play.Find("Joystick").transform.position.y, 3);
+		float z = Fox.position.z;
+		StaticVariables.game_Pause = true;
+		Hold(0, 60, 1);
+		Assert.Equal(z, Fox.position.z);
+		LetGo();
+	}
+
+	[Fact]
+	public void AnAnimalFleesAlongItsPathWhileTheFoxIsNearAndStopsOnceItIsFar()
+	{
+		Play.Start("L1");
+		Assert.True(Play.Find("MainCamera").GetComponent<LevelManager>().pathCovered[0]);
+		GameObject rabbit = Play.Find("Rabbit");
+		VicinityCheck flee = rabbit.GetComponent<VicinityCheck>();
+		Assert.Equal(30, flee.ScareDist);
+		Play.Said();
+		Fox.position = Vector3.zero;
+		EngineHost.Run(0.5f);
+		Assert.Equal("run", Play.Clip("Rabbit"));
+		Assert.Contains("sound: Rabbit plays scare", Play.Said());
+		Assert.InRange(rabbit.transform.position.z, 22, 23);
+		Assert.Equal(40, flee.ScareDist);
+		Fox.position = new Vector3(0, 0, 50);
+		flee.percentage = 0.9995f;
+		EngineHost.Run(2 / 60f);
+		Assert.InRange(rabbit.transform.position.z, 20, 21);
+		Fox.position = new Vector3(0, 0, -100);
+		EngineHost.Frame();
+		Assert.Equal("idle", Play.Clip("Rabbit"));
+		Assert.False(rabbit.GetComponent<AudioSource>().enabled);
+		Assert.Equal(30, flee.ScareDist);
+	}
+
+	[Fact]
+	public void AnAnimalWithTheFoxInFrontRunsTheOtherWayFromThePathsEnd()
+	{
+		Play.Start("L1");
+		GameObject rabbit = Play.Find("Rabbit");
+		Fox.position = new Vector3(0, 0, 45);
+		EngineHost.Frame();
+		float z = rabbit.transform.position.z;
+		EngineHost.Run(0.5f);
+		Assert.InRange(z, 79, 80);
+		Assert.True(rabbit.transform.position.z < z);
+	}
+
+	[Fact]
+	public void AnimalsAndTheFoxComeDownToTheTerrain()
+	{
+		Play.Start("L1");
+		Transform rabbit = Play.Find("Rabbit").transform;
+		rabbit.position = new Vector3(0, 3, 20);
+		Fox.position = new Vector3(0, 5, -12);
+		Hold(0, 20, 0.1f);
+		LetGo();
+		EngineHost.Run(1);
+		Assert.InRange(rabbit.position.y, 0, 0.5f);
+		Assert.Equal(0, Fox.position.y, 3);
+		Assert.True(Play.Find("Fox").GetComponent<CharacterController>().isGrounded);
+	}
+}
