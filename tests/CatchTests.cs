@@ -13,12 +13,9 @@ public class CatchTests
 		Transform fox = Play.Find("Fox").transform;
 		fox.position = Play.Find(kind).transform.position - new Vector3(0, 0, 6);
 		fox.rotation = Quaternion.identity;
-		Vector2 stick = Play.At("Joystick");
-		EngineHost.PointerDown(stick);
-		EngineHost.PointerMove(new Vector2(stick.x, stick.y + 60));
+		Play.Hold(0, 60, 0);
 		Assert.True(Play.Until(() => Play.Text(text) != before, 3));
-		EngineHost.PointerUp();
-		EngineHost.Frame();
+		Play.LetGo();
 		fox.position = new Vector3(0, 0, -12);
 	}
 
@@ -31,9 +28,7 @@ public class CatchTests
 	public void RunningIntoARabbitBitesItOnceWithBloodAndABriefPause()
 	{
 		Play.Start("L1");
-		Vector2 stick = Play.At("Joystick");
-		EngineHost.PointerDown(stick);
-		EngineHost.PointerMove(new Vector2(stick.x, stick.y + 60));
+		Play.Hold(0, 60, 0);
 		Play.Said();
 		Assert.True(Play.Until(() => Play.Text("RabbitText") != "0/2", 4));
 		Assert.Contains("sound: HUDCamera plays attack", Play.Said());

@@ -5,32 +5,16 @@ public class MovementTests
 {
 	static Transform Fox { get { return Play.Find("Fox").transform; } }
 
-	/// <summary>Presses the joystick, pushes it by (dx, dy) pixels and holds it.</summary>
-	static void Hold(float dx, float dy, float seconds)
-	{
-		Vector2 at = Play.At("Joystick");
-		EngineHost.PointerDown(at);
-		EngineHost.Frame();
-		EngineHost.PointerMove(new Vector2(at.x + dx, at.y + dy));
-		EngineHost.Run(seconds);
-	}
-
-	static void LetGo()
-	{
-		EngineHost.PointerUp();
-		EngineHost.Run(2 / 60f);
-	}
-
 	[Fact]
 	public void TheDesktopJoystickRunsTheFoxForwardAndLettingGoRecentresItAndIdles()
 	{
 		Play.Start("L1");
 		Transform stick = Play.Find("Joystick").transform;
-		Hold(0, 60, 1);
+		Play.Hold(0, 60, 1);
 		Assert.Equal(0.2f, stick.position.y, 3);
 		Assert.Equal("run", Play.Clip("Fox"));
 		Assert.InRange(Fox.position.z, 5.9f, 6.3f);
-		LetGo();
+		Play.LetGo();
 		Assert.Equal(0.15f, stick.position.y, 3);
 		Assert.StartsWith("idle", Play.Clip("Fox"));
 	}
@@ -39,27 +23,27 @@ public class MovementTests
 	public void ASmallPushWalksAFullOneRunsAndASidewaysOneTurns()
 	{
 		Play.Start("L1");
-		Hold(0, 20, 0.5f);
+		Play.Hold(0, 20, 0.5f);
 		Assert.Equal("walk", Play.Clip("Fox"));
 		Assert.InRange(Fox.position.z, -9.1f, -8.7f);
-		LetGo();
-		Hold(0, 60, 0.5f);
+		Play.LetGo();
+		Play.Hold(0, 60, 0.5f);
 		Assert.Equal("run", Play.Clip("Fox"));
 		Assert.InRange(Fox.position.z, -0.1f, 0.5f);
-		LetGo();
-		Hold(40, 0, 0.5f);
+		Play.LetGo();
+		Play.Hold(40, 0, 0.5f);
 		Assert.InRange(Fox.forward.x, 0.3f, 0.7f);
-		LetGo();
+		Play.LetGo();
 	}
 
 	[Fact]
 	public void HeldBelowTheCentreAndJustRightOfItTheFoxBacksAwayMirrored()
 	{
 		Play.Start("L1");
-		Hold(25, -25, 0.5f);
+		Play.Hold(25, -25, 0.5f);
 		Assert.True(Fox.localScale.z < 0);
 		Assert.True(Fox.position.z < -17);
-		LetGo();
+		Play.LetGo();
 	}
 
 	[Fact]
@@ -67,9 +51,9 @@ public class MovementTests
 	{
 		Play.Start("L1");
 		Application.platform = RuntimePlatform.Android;
-		Hold(0, 30, 0.5f);
+		Play.Hold(0, 30, 0.5f);
 		Assert.True(Fox.position.z > -9);
-		LetGo();
+		Play.LetGo();
 		Assert.Equal(0.15f, Play.Find("Joystick").transform.position.y, 3);
 	}
 
@@ -78,16 +62,16 @@ public class MovementTests
 	{
 		Play.Start("L1", true);
 		Assert.NotNull(Play.Find("Joystick").GetComponent<PlayerJoyStick>());
-		Hold(0, 60, 1);
+		Play.Hold(0, 60, 1);
 		Assert.Equal("run", Play.Clip("Fox"));
 		Assert.InRange(Fox.position.z, 5.9f, 6.3f);
-		LetGo();
+		Play.LetGo();
 		Assert.Equal(0.15f, Play.Find("Joystick").transform.position.y, 3);
 		float z = Fox.position.z;
 		StaticVariables.game_Pause = true;
-		Hold(0, 60, 1);
+		Play.Hold(0, 60, 1);
 		Assert.Equal(z, Fox.position.z);
-		LetGo();
+		Play.LetGo();
 	}
 
 	[Fact]
@@ -136,8 +120,8 @@ public class MovementTests
 		Transform rabbit = Play.Find("Rabbit").transform;
 		rabbit.position = new Vector3(0, 3, 20);
 		Fox.position = new Vector3(0, 5, -12);
-		Hold(0, 20, 0.1f);
-		LetGo();
+		Play.Hold(0, 20, 0.1f);
+		Play.LetGo();
 		EngineHost.Run(1);
 		Assert.InRange(rabbit.position.y, 0, 0.5f);
 		Assert.Equal(0, Fox.position.y, 3);

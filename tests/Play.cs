@@ -62,6 +62,22 @@ static class Play
 		return Commands.ScreenPoint(Find(name)).Value;
 	}
 
+	/// <summary>Presses the joystick, pushes it by (dx, dy) pixels and holds it.</summary>
+	public static void Hold(float dx, float dy, float seconds)
+	{
+		Vector2 at = Play.At("Joystick");
+		EngineHost.PointerDown(at);
+		EngineHost.Frame();
+		EngineHost.PointerMove(new Vector2(at.x + dx, at.y + dy));
+		EngineHost.Run(seconds);
+	}
+
+	public static void LetGo()
+	{
+		EngineHost.PointerUp();
+		EngineHost.Run(2 / 60f);
+	}
+
 	/// <summary>Runs frames until the condition holds, at most for the given seconds.</summary>
 	public static bool Until(Func<bool> condition, float seconds)
 	{
