@@ -99,7 +99,7 @@ public static class Commands
 
 	static void Show()
 	{
-		foreach (GameObject go in EngineHost.Objects())
+		foreach (GameObject go in GameObject.FindObjectsOfType<GameObject>())
 		{
 			string line = go.name + " on screen " + (ScreenPoint(go)?.ToString() ?? "-");
 			if (go.layer != 5 && go.GetComponent<GUITexture>() == null)

@@ -13,12 +13,13 @@ namespace UnityEngine
 		/// <summary>Moves by motion, stopping on the highest collider top below that it would sink into.</summary>
 		public void Move(Vector3 motion)
 		{
+			float bottom = min.y;
 			Vector3 lo = min + motion, hi = max + motion;
 			float floor = float.MinValue;
 			foreach (Collider c in Live())
 			{
 				Vector3 cLo = c.min, cHi = c.max;
-				if (c != this && cHi.y <= min.y + 0.01f && cLo.x < hi.x && lo.x < cHi.x && cLo.z < hi.z && lo.z < cHi.z && cHi.y > floor)
+				if (c != this && cHi.y <= bottom + 0.01f && cLo.x < hi.x && lo.x < cHi.x && cLo.z < hi.z && lo.z < cHi.z && cHi.y > floor)
 				{
 					floor = cHi.y;
 				}
@@ -26,7 +27,7 @@ namespace UnityEngine
 			isGrounded = motion.y <= 0 && lo.y <= floor + 0.01f;
 			if (isGrounded)
 			{
-				motion.y = floor - min.y;
+				motion.y = floor - bottom;
 			}
 			transform.position += motion;
 		}

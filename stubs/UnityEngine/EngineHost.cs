@@ -26,11 +26,6 @@ namespace UnityEngine
 		/// <summary>What OnGUI drew in the last frame.</summary>
 		public static IReadOnlyList<Drawing> Drawn { get { return drawn; } }
 
-		public static GameObject[] Objects()
-		{
-			return Object.FindObjectsOfType<GameObject>();
-		}
-
 		public static string Playing(Animation animation)
 		{
 			return animation.playing;
