@@ -36,7 +36,12 @@ public static class Scenes
 		{
 			Level(level);
 		}
-		else if (scene != "Splash")
+		else if (scene == "Splash")
+		{
+			// The opening scene holds no script of the game; it goes on to the first screen.
+			Application.LoadLevel("WolfSelection");
+		}
+		else
 		{
 			Debug.Log("no scene named " + scene);
 		}

@@ -94,4 +94,16 @@ public class ButtonTests
 		Play.Start("L1");
 		Assert.Equal(new Rect(-64, -80, 128, 160).ToString(), Play.Find("Joystick").GetComponent<GUITexture>().pixelInset.ToString());
 	}
+
+	[Fact]
+	public void TheBackKeyCountsAsPressedOnlyUntilTheFrameEnds()
+	{
+		Play.Start("WolfSelection");
+		Utils utils = new Utils();
+		Assert.False(utils.isBackKeyPressed());
+		EngineHost.KeyDown(KeyCode.Escape);
+		Assert.True(utils.isBackKeyPressed());
+		EngineHost.Frame();
+		Assert.False(utils.isBackKeyPressed());
+	}
 }

@@ -26,7 +26,7 @@ public class HudTests
 	}
 
 	[Fact]
-	public void RetryReloadsTheLevelAndThePopupsHomeLoadsSplash()
+	public void RetryReloadsTheLevelAndThePopupsHomeLoadsSplashThenWolfSelection()
 	{
 		Play.Start("L1");
 		Play.Do("click PauseButton", "click Pause_RetryButton");
@@ -39,11 +39,12 @@ public class HudTests
 		Play.Do("click PauseButton", "click Pause_HomeButton");
 		Assert.False(Play.Shown("Carried"));
 		Play.Do("wait 1");
-		Assert.Equal("Splash", Application.loadedLevelName);
+		Assert.Contains("scene: Splash loaded", Play.Said());
+		Assert.Equal("WolfSelection", Application.loadedLevelName);
 	}
 
 	[Fact]
-	public void HomeOpensItsPopupAndStopsTheTimerNoResumesYesLoadsSplash()
+	public void HomeOpensItsPopupAndStopsTheTimerNoResumesYesLoadsSplashThenWolfSelection()
 	{
 		Play.Start("L1");
 		Play.Do("click HomeButton");
@@ -57,7 +58,8 @@ public class HudTests
 		Play.Do("wait 1");
 		Assert.Equal("1:60", Play.Text("TimeText"));
 		Play.Do("click HomeButton", "click YesButton", "wait 1");
-		Assert.Equal("Splash", Application.loadedLevelName);
+		Assert.Contains("scene: Splash loaded", Play.Said());
+		Assert.Equal("WolfSelection", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -41,7 +41,8 @@ public class TimerTests
 		Assert.Contains("scene: L1 loaded", Play.Said());
 		RunOutOfTime();
 		Play.Do("click Over_HomeButton", "wait 1");
-		Assert.Equal("Splash", Application.loadedLevelName);
+		Assert.Contains("scene: Splash loaded", Play.Said());
+		Assert.Equal("WolfSelection", Application.loadedLevelName);
 	}
 
 	[Fact]

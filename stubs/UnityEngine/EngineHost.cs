@@ -1,5 +1,5 @@
 // Stand-in for Unity's engine (plain, written for this project): the host side that Unity itself would be.
-// It runs the frame loop, loads scenes through the host's builder, and takes the pointer.
+// It runs the frame loop, loads scenes through the host's builder, and takes the pointer and keys.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -53,6 +53,11 @@ namespace UnityEngine
 		{
 			Input.held = false;
 			Input.released = true;
+		}
+
+		public static void KeyDown(KeyCode key)
+		{
+			Input.keysDown.Add(key);
 		}
 
 		/// <summary>Every object goes, then the builder makes the named scene.</summary>
@@ -120,6 +125,7 @@ namespace UnityEngine
 				}
 			}
 			Input.pressed = Input.released = Input.moved = false;
+			Input.keysDown.Clear();
 			if (Application.levelToLoad != null)
 			{
 				LoadScene(Application.levelToLoad);

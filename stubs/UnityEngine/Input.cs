@@ -1,4 +1,6 @@
-// Stand-in for Unity's engine (plain, written for this project): one pointer that the host presses, moves and releases.
+// Stand-in for Unity's engine (plain, written for this project): one pointer that the host presses, moves and releases, and keys it presses.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public static class Input
@@ -8,6 +10,7 @@ namespace UnityEngine
 		internal static bool pressed;
 		internal static bool released;
 		internal static bool moved;
+		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition { get { return pointer; } }
 
@@ -15,8 +18,8 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { return button == 0 && pressed; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && released; }
 
-		/// <summary>This host has no keyboard.</summary>
-		public static bool GetKeyDown(KeyCode key) { return false; }
+		/// <summary>True from the host's key press until the end of the next frame.</summary>
+		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 
 		/// <summary>On Android the pointer is touch 0, counted until the frame it ends.</summary>
 		public static int touchCount
