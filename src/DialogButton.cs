@@ -3,8 +3,8 @@ using System;
 
 
 /// <summary>
-/// Runs in edit mode too, so Start rescales and repositions the button in the editor as well as at
-/// play time.
+/// Runs in edit mode too, but Start rescales and repositions the button only at play time, so the
+/// editor never saves an adapted transform to be adapted again.
 /// </summary>
 [ExecuteInEditMode]
 public class DialogButton : MonoBehaviour {
@@ -284,6 +284,10 @@ public class DialogButton : MonoBehaviour {
 	
     public void makeMultiresolution(bool MultiresScale,bool MultiresPosition)
     {
+		if (!Application.isPlaying)
+		{
+			return;
+		}
 		float screen_width = Screen.width;
         float screen_height = Screen.height;
 

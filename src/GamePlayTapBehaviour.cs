@@ -200,8 +200,8 @@ public class GamePlayTapBehaviour : MonoBehaviour {
 		for (int i = 0; i < o.Length; i++) 
 		{
 			// Only objects tagged "doDestroy" are removed; everything else dies with the normal
-			// scene unload.
-			if(o[i].tag == "doDestroy")
+			// scene unload. A child already gone with its parent is skipped.
+			if(o[i] && o[i].tag == "doDestroy")
 			{
 				DestroyImmediate(o[i]);
 				Destroy(o[i]);

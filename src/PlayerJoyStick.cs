@@ -53,7 +53,7 @@ public class PlayerJoyStick : MonoBehaviour
         if (!StaticVariables.game_Pause)
         {
             // A new touch is only looked for while none is tracked. The first touch that hits the
-            // joystick texture is remembered by its index.
+            // joystick texture is remembered by its fingerId; indices shift when other fingers lift.
             if (Input.touchCount > 0 && !isJoyStickTouched)
             {
                 for (int i = 0; i < Input.touchCount; i++)
@@ -63,7 +63,7 @@ public class PlayerJoyStick : MonoBehaviour
                         if (guiTexture.HitTest(Input.GetTouch(i).position))
                         {
                             isJoyStickTouched = true;
-                            touchToWatch = i;
+                            touchToWatch = Input.GetTouch(i).fingerId;
                             break;
                         }
                     }
@@ -100,8 +100,16 @@ public class PlayerJoyStick : MonoBehaviour
 
     Vector3 moveJoyStick()
     {
-        float xPos = Input.GetTouch(touchToWatch).position.x / Screen.width;
-        float yPos = Input.GetTouch(touchToWatch).position.y / Screen.height;
+        Touch watched = Input.GetTouch(0);
+        for (int i = 0; i < Input.touchCount; i++)
+        {
+            if (Input.GetTouch(i).fingerId == touchToWatch)
+            {
+                watched = Input.GetTouch(i);
+            }
+        }
+        float xPos = watched.position.x / Screen.width;
+        float yPos = watched.position.y / Screen.height;
 
         // The offset from centre is clamped to maxJoyDelta. For example, an offset of (0.06, 0.08)
         // has length 0.1 and becomes (0.03, 0.04) at the default 0.05.

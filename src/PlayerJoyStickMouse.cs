@@ -24,7 +24,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 	string[] AnimationClipsWalk;
 	Vector3 TouchPosition;
 	CharacterController controller;
-	int fingerId;
+	int fingerId = -1;
 	bool isAnimation = true;
 	bool isHowl;
 	MusicSoundState MSState;
@@ -49,14 +49,14 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 		if(Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			// Touch state is rebuilt every frame. The first touch that hits the texture claims the
-			// stick.
+			// stick, and that finger keeps it wherever it moves.
 			isJoyStickTouched = false;
 			
 			for(int i = 0; i < Input.touchCount; ++i) {
 				
 				if (guiTexture != null)
 				{
-					if (guiTexture.HitTest(Input.GetTouch(i).position) && !isJoyStickTouched)
+					if ((guiTexture.HitTest(Input.GetTouch(i).position) || Input.GetTouch(i).fingerId == fingerId) && !isJoyStickTouched)
 					{
 						TouchPosition = Input.GetTouch(i).position;
 						isJoyStickTouched = true;
@@ -73,6 +73,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 						isJoyStickTouched = false;
 						joyTrans.position = joystickOrigionalpos;
 						fingerId = -1;
+						StaticVariables.isHorseMoving = false;
 						runIdleAnim();
 					}
 				}

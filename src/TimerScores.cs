@@ -66,8 +66,7 @@ public class TimerScores : MonoBehaviour {
 	{
 		newT =  (int)Time.timeSinceLevelLoad;
 
-		// A value of 60 stands for a full minute after rolling over, e.g. 2:00 becomes 1:60 then
-		// 1:59.
+		// A value of 60 stands for a full minute, e.g. 1:60 becomes 1:59.
 		if(seconds%60 == 0 && seconds >= 60)
 		{
 			seconds--;
@@ -86,8 +85,8 @@ public class TimerScores : MonoBehaviour {
 				return;
 			}
 
-			// Borrowing a minute sets seconds to 60, so the next tick shows 59.
-			seconds = 60;
+			// Borrowing a minute counts its first second, so 2:00 becomes 1:59.
+			seconds = 59;
 			minutes--;
 		}
 

@@ -199,7 +199,8 @@ public GameObject camObject;
 				
 				iTween.PutOnPath(gameObject, iTweenPath.GetPath(path.name),percentage);
 				
-				transform.LookAt(iTween.PointOnPath(iTweenPath.GetPath(path.name), percentage-0.05f));
+				// Looks 0.05 back along the path, but not before its start.
+				transform.LookAt(iTween.PointOnPath(iTweenPath.GetPath(path.name), Mathf.Max(percentage-0.05f, 0)));
 				
 			}
 			

@@ -27,7 +27,8 @@ public class WolfSelectionBehaviour : MonoBehaviour {
 		nextButton.GetComponent<DialogButton>().TouchDown_Click_Event+=nextBtnFunction;
 		prevButton.GetComponent<DialogButton>().TouchDown_Click_Event+=prevBtnFunction;
 		playButton.GetComponent<DialogButton>().TouchDown_Click_Event+=playFunction;
-		// The first skin is shown before any button is pressed, matching curText starting at 1.
+		// The first skin is shown and chosen before any button is pressed, as curText starts at 1.
+		StaticVariables.wolfNumber = 1;
 		wolfText.transform.renderer.material.mainTexture = Resources.Load("Animals/STANDARD WOLF/TEXTURES/STANDARD_WOLF_A", typeof(Texture))as Texture;
 	}
 	

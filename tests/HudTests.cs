@@ -22,7 +22,7 @@ public class HudTests
 		Assert.False(Play.Shown("PausePopup") || Play.Shown("Bg"));
 		Assert.True(PlayControlsShown());
 		Play.Do("wait 1");
-		Assert.Equal("1:60", Play.Text("TimeText"));
+		Assert.Equal("1:59", Play.Text("TimeText"));
 	}
 
 	[Fact]
@@ -36,8 +36,11 @@ public class HudTests
 		Assert.True(PlayControlsShown());
 		GameObject doomed = new GameObject("Carried");
 		doomed.tag = "doDestroy";
+		GameObject child = new GameObject("CarriedChild");
+		child.tag = "doDestroy";
+		child.transform.parent = doomed.transform;
 		Play.Do("click PauseButton", "click Pause_HomeButton");
-		Assert.False(Play.Shown("Carried"));
+		Assert.False(Play.Shown("Carried") || Play.Shown("CarriedChild"));
 		Play.Do("wait 1");
 		Assert.Contains("scene: Splash loaded", Play.Said());
 		Assert.Equal("WolfSelection", Application.loadedLevelName);
@@ -56,7 +59,7 @@ public class HudTests
 		Assert.False(Play.Shown("HomePopup"));
 		Assert.True(PlayControlsShown());
 		Play.Do("wait 1");
-		Assert.Equal("1:60", Play.Text("TimeText"));
+		Assert.Equal("1:59", Play.Text("TimeText"));
 		Play.Do("click HomeButton", "click YesButton", "wait 1");
 		Assert.Contains("scene: Splash loaded", Play.Said());
 		Assert.Equal("WolfSelection", Application.loadedLevelName);

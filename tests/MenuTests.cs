@@ -27,6 +27,9 @@ public class MenuTests
 		Assert.True(Play.Shown("Loading"));
 		Play.Do("wait 1");
 		Assert.Equal("LevelSelection", Application.loadedLevelName);
+		Scenes.Load("WolfSelection");
+		Assert.Equal("STANDARD_WOLF_A", Skin());
+		Assert.Equal(1, StaticVariables.wolfNumber);
 	}
 
 	[Fact]

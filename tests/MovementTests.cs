@@ -55,6 +55,13 @@ public class MovementTests
 		Assert.True(Fox.position.z > -9);
 		Play.LetGo();
 		Assert.Equal(0.15f, Play.Find("Joystick").transform.position.y, 3);
+		Assert.False(StaticVariables.isHorseMoving);
+		float z = Fox.position.z;
+		Play.Hold(0, 120, 0.5f);
+		Assert.Equal(0.2f, Play.Find("Joystick").transform.position.y, 3);
+		Assert.True(Fox.position.z > z + 2);
+		Play.LetGo();
+		Assert.Equal(0.15f, Play.Find("Joystick").transform.position.y, 3);
 	}
 
 	[Fact]

@@ -12,18 +12,16 @@ public class TimerTests
 	}
 
 	[Fact]
-	public void TheClockCountsDownASecondAtATimeBorrowingAMinuteAsSixty()
+	public void TheClockCountsDownASecondAtATimeAndEachMinuteTakesSixty()
 	{
 		Play.Start("L1");
 		Assert.Equal("2:0", Play.Text("TimeText"));
-		Play.Do("wait 1");
-		Assert.Equal("1:60", Play.Text("TimeText"));
 		Play.Do("wait 1");
 		Assert.Equal("1:59", Play.Text("TimeText"));
 		Play.Do("wait 59");
 		Assert.Equal("1:0", Play.Text("TimeText"));
 		Play.Do("wait 1");
-		Assert.Equal("0:60", Play.Text("TimeText"));
+		Assert.Equal("0:59", Play.Text("TimeText"));
 	}
 
 	[Fact]

@@ -9,6 +9,8 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
 		public static NetworkReachability internetReachability { get; set; }
 		public static string loadedLevelName { get; internal set; } = "";
+		/// <summary>There is no editor here: the game always plays.</summary>
+		public static bool isPlaying { get { return true; } }
 
 		/// <summary>Loads the scene at the end of this frame.</summary>
 		public static void LoadLevel(string name)

@@ -9,8 +9,22 @@ namespace UnityEngine
 		internal static readonly List<GameObject> live = new List<GameObject>();
 		internal readonly List<Component> components = new List<Component>();
 		bool active = true;
-		public string tag = "Untagged";
+		string tagName = "Untagged";
 		public int layer;
+
+		/// <summary>Reading it from a destroyed object throws, as in Unity.</summary>
+		public string tag
+		{
+			get
+			{
+				if (destroyed)
+				{
+					throw new System.InvalidOperationException("The object " + name + " has been destroyed.");
+				}
+				return tagName;
+			}
+			set { tagName = value; }
+		}
 
 		public GameObject(string name)
 		{

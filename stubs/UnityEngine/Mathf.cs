@@ -11,5 +11,6 @@ namespace UnityEngine
 		public static float Cos(float f) { return MathF.Cos(f); }
 		public static float Sin(float f) { return MathF.Sin(f); }
 		public static float Abs(float f) { return MathF.Abs(f); }
+		public static float Max(float a, float b) { return MathF.Max(a, b); }
 	}
 }
