@@ -63,7 +63,7 @@ public class DialogButton : MonoBehaviour {
 		px = transform.localScale.x;
 		py = transform.localScale.y;
 		
-		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+		render = GetComponent<SpriteRenderer>();
 	}
 	
 	public void SetActive(bool s)
@@ -299,11 +299,7 @@ public class DialogButton : MonoBehaviour {
 
             // Example: a 1.0 scale on a 1920x1080 screen gives 1.0 * 768/1024 * 1920/1080 = 1.333.
             float scale_x_landscape = orignal_scaleX * DefaultScreenHeight / DefaultScreenWidth * screen_width / screen_height;
-            float scale_y_landscape = orignal_scaleY * DefaultScreenWidth / DefaultScreenHeight * screen_width / screen_height;
             float scale_xy_landscape = orignal_scaleY * DefaultScreenHeight / DefaultScreenWidth * screen_width / screen_height;
-
-            float scale_x_portrait = orignal_scaleY * DefaultScreenWidth / DefaultScreenHeight * screen_height / screen_width;
-            float scale_y_portrait = orignal_scaleY * DefaultScreenHeight / DefaultScreenWidth * screen_height / screen_width;
 
             // Without aspect preservation only x is stretched, so the sprite widens; with it, y
             // gets the same factor.

@@ -100,13 +100,13 @@ public class GamePlayTapBehaviour : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("music") == 0)
 		{
 			PlayerPrefs.SetInt("music",1);
-			pauseMusicToggle.gameObject.GetComponent<SpriteRenderer>().sprite=Resources.Load("Gameplay/music0ffG", typeof(Sprite)) as Sprite;
+			pauseMusicToggle.GetComponent<SpriteRenderer>().sprite=Resources.Load("Gameplay/music0ffG", typeof(Sprite)) as Sprite;
 			audio.Pause();
 		}
 		else if(PlayerPrefs.GetInt("music") == 1)
 		{
 			PlayerPrefs.SetInt("music",0);
-			pauseMusicToggle.gameObject.GetComponent<SpriteRenderer>().sprite=Resources.Load("Gameplay/musiconnG", typeof(Sprite)) as Sprite;
+			pauseMusicToggle.GetComponent<SpriteRenderer>().sprite=Resources.Load("Gameplay/musiconnG", typeof(Sprite)) as Sprite;
 			audio.Play();
 		}
 	}

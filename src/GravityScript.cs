@@ -40,8 +40,6 @@ public class GravityScript : MonoBehaviour
 		} 
 		else
 		{
-			fwd = new Vector3(transform.position.x,transform.position.y + range, transform.position.z);
-			
 			if (!Physics.Raycast (fwd, transform.TransformDirection (Vector3.down), out hit, range+0.5f, layer)) 
 			{
 				// Falls at speed units per second only when no terrain lies within range plus 0.5.

@@ -193,12 +193,10 @@ public class LevelManager : MonoBehaviour {
 	/// </summary>
 	void getRandomPath()
 	{
-		int i=0;
-
 		// pathNumber must have been set by setCurrentObjectPath before this call.
 		pathCovered[pathNumber] = false;
 
-		for(i =0; i< 11; i++)
+		for(int i =0; i< 11; i++)
 		{
 			if(pathCovered[i] == false)
 			{
@@ -207,7 +205,6 @@ public class LevelManager : MonoBehaviour {
 				print ("ran Int "+i);
 				path = pathArr[i];
 				pathPos = iTweenPath.GetPath(path.name);
-				i++;
 				break;			
 			}
 		}

@@ -29,7 +29,7 @@ public class LevelSelectionBehaviour : MonoBehaviour {
 		// Needs levels to hold at least StaticVariables.MaxLevels entries; Tagging stores each
 		// button's zero-based index.
 		for (int i =0; i<= StaticVariables.MaxLevels-1 ; i++) {
-			DialogButton button = levels [i].gameObject.GetComponent<DialogButton> ();
+			DialogButton button = levels [i].GetComponent<DialogButton> ();
 	
 						if (button != null) {
 								button.TouchDown_Click_Event += LFunction;
@@ -62,10 +62,10 @@ public class LevelSelectionBehaviour : MonoBehaviour {
 	
 	void LFunction(GameObject sender) {
 		// Level numbers are one-based, so the button with Tagging 0 is level 1.
-		StaticVariables.currentLevel = sender.gameObject.GetComponent<DialogButton> ().Tagging+1;
+		StaticVariables.currentLevel = sender.GetComponent<DialogButton> ().Tagging+1;
 		print ("Level Tag " + StaticVariables.currentLevel);
 		// The button's GameObject name is used as the scene name to load.
-		LevelName = sender.gameObject.name;
+		LevelName = sender.name;
 		loadingScreen.SetActive (true);
 		Invoke("loadNextLevel",1f);
 	}

@@ -64,8 +64,6 @@ public class TimerScores : MonoBehaviour {
 
 	void timeUpdate()
 	{
-		newT =  (int)Time.timeSinceLevelLoad;
-
 		// A value of 60 stands for a full minute, e.g. 1:60 becomes 1:59.
 		if(seconds%60 == 0 && seconds >= 60)
 		{

@@ -52,12 +52,10 @@ public class Utils
 	public static void makeMultiresObject(Transform obj)
 	{	
 		float scaleX = obj.localScale.x;
-		float scaly = obj.localScale.y;
 		
 		// The factor is the current aspect ratio over 4:3, so 16:9 gives 0.75 * 1.778, about
 		// 1.333. Only the x scale and x position are written back.
 		float MultiPercentageWidth = ((scaleX *768)/1024) * Screen.width/Screen.height;
-		float MultiPercentageHeight =((scaly *768)/1024) * Screen.width/Screen.height;
 		obj.localScale = new Vector3(MultiPercentageWidth, obj.localScale.y,obj.localScale.z);	
 		
 		float objPosX = obj.localPosition.x * 768/1024 * Screen.width/Screen.height;

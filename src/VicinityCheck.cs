@@ -31,7 +31,7 @@ public GameObject camObject;
 		audioScareComponent = gameObject.GetComponent<AudioSource>();
 		
 		// Path names must be four characters followed by a number; the number is 1-based.
-		string nameStr = path.name.Substring(4).ToString();
+		string nameStr = path.name.Substring(4);
 		
 		pathNum = int.Parse(nameStr);
 		
@@ -51,7 +51,7 @@ public GameObject camObject;
 
 	public int getPathNum()
 	{
-		string nameStr = path.name.Substring(4).ToString();
+		string nameStr = path.name.Substring(4);
 		
 		pathNum = int.Parse(nameStr);
 

@@ -41,7 +41,7 @@ public class WolfSelectionBehaviour : MonoBehaviour {
 	void playFunction(GameObject sender) {
 				MSState.buttonClickSound ();
 				MSState.AudioCheckSound(1);
-				wolfText.transform.parent.transform.animation.Play ("howl");
+				wolfText.transform.parent.animation.Play ("howl");
 				prevButton.SetActive(false);
 				nextButton.SetActive(false);
 				// The three-second wait lets the howl play before the loading screen appears.
