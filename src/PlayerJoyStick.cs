@@ -15,7 +15,7 @@ public class PlayerJoyStick : MonoBehaviour
     public GameObject MainCamera;
     bool isMovingBackWard;
 
-    Vector3 joystickOrigionalpos;
+    Vector3 joystickOriginalPos;
     Vector3 joyDelta;
     Transform joyTrans;
     bool isJoyStickTouched;
@@ -33,7 +33,7 @@ public class PlayerJoyStick : MonoBehaviour
     {
         MSState = GameObject.Find("HUDCamera").GetComponent<MusicSoundState>();
         joyTrans = transform;
-        joystickOrigionalpos = transform.position;
+        joystickOriginalPos = transform.position;
         controller = player.gameObject.GetComponent<CharacterController>();
 
         // runIdleAnim cycles animIndex through 3, 4, 5, 1, 2. Reaching index 2 also starts the
@@ -73,7 +73,7 @@ public class PlayerJoyStick : MonoBehaviour
             {
                 // Lifting every finger recentres the stick and stops the horse.
                 isJoyStickTouched = false;
-                joyTrans.position = joystickOrigionalpos;
+                joyTrans.position = joystickOriginalPos;
                 touchToWatch = -1;
                 StaticVariables.isHorseMoving = false;
                 runIdleAnim();
@@ -91,7 +91,7 @@ public class PlayerJoyStick : MonoBehaviour
                 else
                 {
                     isJoyStickTouched = false;
-                    joyTrans.position = joystickOrigionalpos;
+                    joyTrans.position = joystickOriginalPos;
                     runIdleAnim();
                 }
             }
@@ -113,16 +113,16 @@ public class PlayerJoyStick : MonoBehaviour
 
         // The offset from centre is clamped to maxJoyDelta. For example, an offset of (0.06, 0.08)
         // has length 0.1 and becomes (0.03, 0.04) at the default 0.05.
-        Vector3 clampedPos = Vector3.ClampMagnitude(new Vector3(xPos - joystickOrigionalpos.x, yPos - joystickOrigionalpos.y, 0), maxJoyDelta) + joystickOrigionalpos;
+        Vector3 clampedPos = Vector3.ClampMagnitude(new Vector3(xPos - joystickOriginalPos.x, yPos - joystickOriginalPos.y, 0), maxJoyDelta) + joystickOriginalPos;
         // z carries the horizontal offset, which is used as the turn amount. x carries the negated
         // vertical offset.
-        joyDelta = new Vector3(-1 * (clampedPos.y - joystickOrigionalpos.y), 0, (clampedPos.x - joystickOrigionalpos.x));
-        distanceSpeed = Vector3.Distance(clampedPos, joystickOrigionalpos);
+        joyDelta = new Vector3(-1 * (clampedPos.y - joystickOriginalPos.y), 0, (clampedPos.x - joystickOriginalPos.x));
+        distanceSpeed = Vector3.Distance(clampedPos, joystickOriginalPos);
 
         // joyTrans still holds last frame's position here. Backward mode starts only below centre
         // with x between 0.12 and 0.15. Anywhere above centre clears it, and anywhere else below
         // centre keeps the previous value.
-        if (joyTrans.position.y < joystickOrigionalpos.y)
+        if (joyTrans.position.y < joystickOriginalPos.y)
         {
             if (joyTrans.position.x > 0.12f)
             {

@@ -13,7 +13,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 	public bool isMovingBackWard;
 	public GameObject MainCamera;
 	
-	Vector3 joystickOrigionalpos;
+	Vector3 joystickOriginalPos;
 	Vector3 joyDelta;
 	Transform joyTrans;
 	bool isJoyStickTouched;
@@ -32,7 +32,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 	void Start () {
 		MSState = GameObject.Find("HUDCamera").GetComponent<MusicSoundState>();
 		joyTrans = transform;
-		joystickOrigionalpos = transform.position;
+		joystickOriginalPos = transform.position;
 		AnimationClipsIdle = new string[] { "idle1", "idle2", "idle1", "idle2", "idle1", "idle2" };
 		AnimationClipsWalk = new string[] { "run", "walk", "walk" };
 	
@@ -71,7 +71,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 					if (Input.GetTouch(i).fingerId == fingerId)
 					{
 						isJoyStickTouched = false;
-						joyTrans.position = joystickOrigionalpos;
+						joyTrans.position = joystickOriginalPos;
 						fingerId = -1;
 						StaticVariables.isHorseMoving = false;
 						runIdleAnim();
@@ -95,7 +95,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 			{
 				// Releasing the mouse button anywhere recentres the stick and stops the horse.
 				isJoyStickTouched = false;
-				joyTrans.position = joystickOrigionalpos;
+				joyTrans.position = joystickOriginalPos;
 				StaticVariables.isHorseMoving = false;
 				
 				runIdleAnim();
@@ -113,7 +113,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 			else
 			{
 				isJoyStickTouched = false;
-				joyTrans.position = joystickOrigionalpos;
+				joyTrans.position = joystickOriginalPos;
 				runIdleAnim();
 			}
 		}
@@ -131,11 +131,11 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 			yPos = TouchPosition.y / Screen.height;
 		}
 		
-		Vector3 clampedPos = Vector3.ClampMagnitude(new Vector3(xPos - joystickOrigionalpos.x, yPos - joystickOrigionalpos.y, 0), maxJoyDelta) + joystickOrigionalpos;
-		joyDelta = new Vector3(-1 * (clampedPos.y - joystickOrigionalpos.y), 0, ( clampedPos.x - joystickOrigionalpos.x));
-		distanceSpeed = Vector3.Distance(clampedPos, joystickOrigionalpos);
+		Vector3 clampedPos = Vector3.ClampMagnitude(new Vector3(xPos - joystickOriginalPos.x, yPos - joystickOriginalPos.y, 0), maxJoyDelta) + joystickOriginalPos;
+		joyDelta = new Vector3(-1 * (clampedPos.y - joystickOriginalPos.y), 0, ( clampedPos.x - joystickOriginalPos.x));
+		distanceSpeed = Vector3.Distance(clampedPos, joystickOriginalPos);
 		
-		if(joyTrans.position.y < joystickOrigionalpos.y)
+		if(joyTrans.position.y < joystickOriginalPos.y)
 		{
 			if(joyTrans.position.x > 0.12f)
 			{
