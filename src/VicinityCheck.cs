@@ -65,9 +65,9 @@ public GameObject camObject;
 	setPathInLevelManager();
 		dist = Vector3.Distance(player.transform.position, transform.position);
 		
-		Vector3 forward = transform.position - player.transform.position;
+		Vector3 fromPlayer = transform.position - player.transform.position;
 		
-		float angle = Vector3.Angle(-transform.forward, forward);
+		float angle = Vector3.Angle(-transform.forward, fromPlayer);
 		
 		
 		// An angle under 100 degrees between the animal's back and the player direction means the
@@ -91,7 +91,7 @@ public GameObject camObject;
 		}
 		else if(orientChange)
 		{
-			moveAnimalRevesrse();
+			moveAnimalReverse();
 		}
 
 
@@ -160,7 +160,7 @@ public GameObject camObject;
 
 	}
 
-	void moveAnimalRevesrse()
+	void moveAnimalReverse()
 	{
 
 		if(isStopTween == false)
