@@ -22,7 +22,7 @@ public class LevelManager : MonoBehaviour {
 	private AnimalCount animalCountScript;
 
 	/// <summary>
-	/// Sized to the 11 paths that getRandomPath scans.
+	/// Sized to the 11 paths that getFreePath scans.
 	/// </summary>
 	private int[] freePaths = new int[11];
 
@@ -134,8 +134,8 @@ public class LevelManager : MonoBehaviour {
 	void setPositionChicken()
 	{
 		
-		// getRandomPath must run first because it sets path and pathPos.
-		getRandomPath();
+		// getFreePath must run first because it sets path and pathPos.
+		getFreePath();
 
 		chicken.transform.position = pathPos[0];
 		chicken.SendMessage("setPath", path);
@@ -149,7 +149,7 @@ public class LevelManager : MonoBehaviour {
 	void setPositionRabbit()
 	{
 		
-		getRandomPath();
+		getFreePath();
 
 		rabbit.transform.position = pathPos[0];
 		rabbit.SendMessage("setPath", path);
@@ -163,7 +163,7 @@ public class LevelManager : MonoBehaviour {
 	void setPositionGoat()
 	{
 		
-		getRandomPath();
+		getFreePath();
 
 		goat.transform.position = pathPos[0];
 		goat.SendMessage("setPath", path);
@@ -176,7 +176,7 @@ public class LevelManager : MonoBehaviour {
 	void setPositionSheep()
 	{
 		
-		getRandomPath();
+		getFreePath();
 
 		sheep.transform.position = pathPos[0];
 		sheep.SendMessage("setPath", path);
@@ -188,10 +188,10 @@ public class LevelManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Frees the caught animal's path, then takes the first free path of 11; despite the name it is
-	/// not random. If none is free, path and pathPos keep their old values.
+	/// Frees the caught animal's path, then takes the first free path of 11. If none is free, path
+	/// and pathPos keep their old values.
 	/// </summary>
-	void getRandomPath()
+	void getFreePath()
 	{
 		// pathNumber must have been set by setCurrentObjectPath before this call.
 		pathCovered[pathNumber] = false;
