@@ -26,7 +26,7 @@ public class DialogButton : MonoBehaviour {
 		/// Resting scale, captured after the multiresolution pass so press and release animate
 		/// relative to the adjusted size.
 		/// </summary>
-		private float px,py;
+		private float restScaleX,restScaleY;
 		public int Tagging;
 		public AudioClip buttonSound;
 	//-----------------------------------------calculating------------------------------------------------------
@@ -60,8 +60,8 @@ public class DialogButton : MonoBehaviour {
 		
 		// Must follow makeMultiresolution, or the release animation would tween back to the
 		// unadjusted scale.
-		px = transform.localScale.x;
-		py = transform.localScale.y;
+		restScaleX = transform.localScale.x;
+		restScaleY = transform.localScale.y;
 		
 		render = GetComponent<SpriteRenderer>();
 	}
@@ -138,7 +138,7 @@ public class DialogButton : MonoBehaviour {
 							{	
 								render.sprite = texture2;
 							}
-							iTween.ScaleTo (gameObject, iTween.Hash ("x", px-offsetX, "y", py-offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+							iTween.ScaleTo (gameObject, iTween.Hash ("x", restScaleX-offsetX, "y", restScaleY-offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 						}
 					}
 					
@@ -156,11 +156,11 @@ public class DialogButton : MonoBehaviour {
 								{
 									render.sprite = texture2;
 								}
-								iTween.ScaleTo (gameObject, iTween.Hash ("x", px-offsetX, "y", py-offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+								iTween.ScaleTo (gameObject, iTween.Hash ("x", restScaleX-offsetX, "y", restScaleY-offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 							}
 							else
 							{
-								iTween.ScaleTo (gameObject, iTween.Hash ("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+								iTween.ScaleTo (gameObject, iTween.Hash ("x", restScaleX, "y", restScaleY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 							}
 						}
 					}
@@ -172,7 +172,7 @@ public class DialogButton : MonoBehaviour {
 							
 							if( !disabled )
 							{
-								iTween.ScaleTo (gameObject, iTween.Hash ("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+								iTween.ScaleTo (gameObject, iTween.Hash ("x", restScaleX, "y", restScaleY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 								if( hasTexture )
 								{	
 									render.sprite = texture1;
@@ -214,7 +214,7 @@ public class DialogButton : MonoBehaviour {
 						{	
 							render.sprite = texture2;
 						}
-						iTween.ScaleTo (gameObject, iTween.Hash ("x", px-offsetX, "y", py-offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+						iTween.ScaleTo (gameObject, iTween.Hash ("x", restScaleX-offsetX, "y", restScaleY-offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 					}
 				}
 						
@@ -230,11 +230,11 @@ public class DialogButton : MonoBehaviour {
 							{
 								render.sprite = texture2;
 							}
-							iTween.ScaleTo (gameObject, iTween.Hash ("x", px-offsetX, "y", py-offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+							iTween.ScaleTo (gameObject, iTween.Hash ("x", restScaleX-offsetX, "y", restScaleY-offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 						}
 						else
 						{
-							iTween.ScaleTo (gameObject, iTween.Hash ("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+							iTween.ScaleTo (gameObject, iTween.Hash ("x", restScaleX, "y", restScaleY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 						}
 					}
 				}
@@ -246,7 +246,7 @@ public class DialogButton : MonoBehaviour {
 							
 						if( !disabled )
 						{
-							iTween.ScaleTo (gameObject, iTween.Hash ("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+							iTween.ScaleTo (gameObject, iTween.Hash ("x", restScaleX, "y", restScaleY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 							if( hasTexture )
 							{	
 								render.sprite = texture1;
@@ -291,15 +291,15 @@ public class DialogButton : MonoBehaviour {
 		float screen_width = Screen.width;
         float screen_height = Screen.height;
 
-        float orignal_scaleX = transform.localScale.x;
-        float orignal_scaleY = transform.localScale.y;
+        float original_scaleX = transform.localScale.x;
+        float original_scaleY = transform.localScale.y;
 
         if (MultiresScale)
         {
 
             // Example: a 1.0 scale on a 1920x1080 screen gives 1.0 * 768/1024 * 1920/1080 = 1.333.
-            float scale_x_landscape = orignal_scaleX * DefaultScreenHeight / DefaultScreenWidth * screen_width / screen_height;
-            float scale_xy_landscape = orignal_scaleY * DefaultScreenHeight / DefaultScreenWidth * screen_width / screen_height;
+            float scale_x_landscape = original_scaleX * DefaultScreenHeight / DefaultScreenWidth * screen_width / screen_height;
+            float scale_xy_landscape = original_scaleY * DefaultScreenHeight / DefaultScreenWidth * screen_width / screen_height;
 
             // Without aspect preservation only x is stretched, so the sprite widens; with it, y
             // gets the same factor.
@@ -318,8 +318,8 @@ public class DialogButton : MonoBehaviour {
         {
            // x position follows the same width ratio, so a button at x=2 on 1920x1080 moves to
            // about 2.667.
-           float position_x_portrait = transform.localPosition.x * DefaultScreenHeight / DefaultScreenWidth * screen_width / screen_height;
-           transform.localPosition = new Vector3(position_x_portrait, transform.localPosition.y, transform.localPosition.z);
+           float position_x = transform.localPosition.x * DefaultScreenHeight / DefaultScreenWidth * screen_width / screen_height;
+           transform.localPosition = new Vector3(position_x, transform.localPosition.y, transform.localPosition.z);
 
 		}
 
