@@ -74,8 +74,8 @@ public class AnimalHit : MonoBehaviour
 				
 				// The blood effect spawns 3 units above the animal and is destroyed after 1
 				// second.
-				GameObject blood_Bloat = (GameObject)Instantiate(redBlood, new Vector3(animal.transform.position.x,animal.transform.position.y+3,animal.transform.position.z) , animal.transform.rotation);
-				Destroy(blood_Bloat, 1.0f);		
+				GameObject blood = (GameObject)Instantiate(redBlood, new Vector3(animal.transform.position.x,animal.transform.position.y+3,animal.transform.position.z) , animal.transform.rotation);
+				Destroy(blood, 1.0f);		
 				scoreTime.SendMessage("setScore", StaticVariables.score_increment);
 				
 				
@@ -158,8 +158,8 @@ public class AnimalHit : MonoBehaviour
 	void bloodSplash()
 	{
 		print ("feather");
-		GameObject blood_Bloat = (GameObject)Instantiate(redBlood, animal.transform.position, animal.transform.rotation);
-		Destroy(blood_Bloat, 1.0f);
+		GameObject blood = (GameObject)Instantiate(redBlood, animal.transform.position, animal.transform.rotation);
+		Destroy(blood, 1.0f);
 	}
 	
 	void MoveTowardsTarget()

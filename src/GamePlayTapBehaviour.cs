@@ -40,15 +40,15 @@ public class GamePlayTapBehaviour : MonoBehaviour {
 
 		pauseButton.GetComponent<DialogButton>().TouchDown_Click_Event+=pauseButtonFunction;
 		inGameHomeButton.GetComponent<DialogButton>().TouchDown_Click_Event+=homeButtonClickFunction;
-		completeHomeButton.GetComponent<DialogButton>().TouchDown_Click_Event+=playButtonFunction;
+		completeHomeButton.GetComponent<DialogButton>().TouchDown_Click_Event+=goHomeFunction;
 		completeNextButton.GetComponent<DialogButton>().TouchDown_Click_Event+=NextButtonFunction;
-		overHomeButton.GetComponent<DialogButton>().TouchDown_Click_Event+=playButtonFunction;
+		overHomeButton.GetComponent<DialogButton>().TouchDown_Click_Event+=goHomeFunction;
 		overRetryButton.GetComponent<DialogButton>().TouchDown_Click_Event+=RetryButtonFunction;
 		pauseRetryButton.GetComponent<DialogButton>().TouchDown_Click_Event+=RetryButtonFunction;
-		pauseHomeButton.GetComponent<DialogButton>().TouchDown_Click_Event+=playButtonFunction;
+		pauseHomeButton.GetComponent<DialogButton>().TouchDown_Click_Event+=goHomeFunction;
 		pauseResumeButton.GetComponent<DialogButton>().TouchDown_Click_Event+=ResumeButtonFunction;
 		pauseMusicToggle.GetComponent<DialogButton>().TouchDown_Click_Event+=musicToggleFunction;
-		homeYesButton.GetComponent<DialogButton>().TouchDown_Click_Event+=playButtonFunction;
+		homeYesButton.GetComponent<DialogButton>().TouchDown_Click_Event+=goHomeFunction;
 		homeNoButton.GetComponent<DialogButton>().TouchDown_Click_Event+=ResumeButtonFunction;
 		howlButton.GetComponent<DialogButton>().TouchDown_Click_Event+=HowlButtonFunction;
 	}
@@ -111,7 +111,7 @@ public class GamePlayTapBehaviour : MonoBehaviour {
 		}
 	}
 
-	void playButtonFunction(GameObject Sender)
+	void goHomeFunction(GameObject Sender)
 	{
 		MSState.buttonClickSound ();
 		// Tagged objects are removed before the scene change, since they would otherwise carry
@@ -196,15 +196,15 @@ public class GamePlayTapBehaviour : MonoBehaviour {
 	
 	public void DeleteAll()
 	{
-		var o = GameObject.FindObjectsOfType<GameObject>();
-		for (int i = 0; i < o.Length; i++) 
+		var objects = GameObject.FindObjectsOfType<GameObject>();
+		for (int i = 0; i < objects.Length; i++) 
 		{
 			// Only objects tagged "doDestroy" are removed; everything else dies with the normal
 			// scene unload. A child already gone with its parent is skipped.
-			if(o[i] && o[i].tag == "doDestroy")
+			if(objects[i] && objects[i].tag == "doDestroy")
 			{
-				DestroyImmediate(o[i]);
-				Destroy(o[i]);
+				DestroyImmediate(objects[i]);
+				Destroy(objects[i]);
 			}
 		}
 	}

@@ -32,7 +32,7 @@ public class LevelSelectionBehaviour : MonoBehaviour {
 			DialogButton button = levels [i].GetComponent<DialogButton> ();
 	
 						if (button != null) {
-								button.TouchDown_Click_Event += LFunction;
+								button.TouchDown_Click_Event += levelButtonFunction;
 								button.Tagging = i;
 						}
 					}
@@ -60,7 +60,7 @@ public class LevelSelectionBehaviour : MonoBehaviour {
 		}
 	}
 	
-	void LFunction(GameObject sender) {
+	void levelButtonFunction(GameObject sender) {
 		// Level numbers are one-based, so the button with Tagging 0 is level 1.
 		StaticVariables.currentLevel = sender.GetComponent<DialogButton> ().Tagging+1;
 		print ("Level Tag " + StaticVariables.currentLevel);
