@@ -72,9 +72,9 @@ public class Utils
 	
 	public static float getMultiObjectY(Transform obj)
 	{
-		float scaly = obj.localScale.y;
+		float scaleY = obj.localScale.y;
 		
-		float MultiPercentageHeight = ((scaly *768)/1024) * Screen.width/Screen.height;
+		float MultiPercentageHeight = ((scaleY *768)/1024) * Screen.width/Screen.height;
 		return MultiPercentageHeight;
 	}
 	

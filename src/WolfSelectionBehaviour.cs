@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//Script in chrage of Wolf selection pane
+//Script in charge of Wolf selection pane
 
 
 public class WolfSelectionBehaviour : MonoBehaviour {
@@ -91,7 +91,7 @@ public class WolfSelectionBehaviour : MonoBehaviour {
 			}
 		}
 	}
-	//Changes Wolf Texture。
+	//Changes Wolf Texture.
 void changeTexture()
 {
 	if(curText == 1)
