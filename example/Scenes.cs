@@ -32,7 +32,7 @@ public static class Scenes
 		{
 			LevelSelection();
 		}
-		else if (scene.StartsWith("L") && int.TryParse(scene.Substring(1), out level) && level >= 1 && level <= 10)
+		else if (scene.StartsWith("L") && int.TryParse(scene.Substring(1), out level) && level >= 1 && level <= StaticVariables.MaxLevels)
 		{
 			Level(level);
 		}
@@ -150,9 +150,9 @@ public static class Scenes
 	static void LevelSelection()
 	{
 		LevelSelectionBehaviour selection = HudCamera().AddComponent<LevelSelectionBehaviour>();
-		selection.levels = new GameObject[10];
-		selection.locks = new GameObject[10];
-		for (int i = 0; i < 10; i++)
+		selection.levels = new GameObject[StaticVariables.MaxLevels];
+		selection.locks = new GameObject[StaticVariables.MaxLevels];
+		for (int i = 0; i < StaticVariables.MaxLevels; i++)
 		{
 			float x = -5 + i % 5 * 2.5f, y = i < 5 ? 1.5f : -1.5f;
 			selection.levels[i] = Hidden(Button("L" + (i + 1), x, y));
